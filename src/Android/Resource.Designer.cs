@@ -1029,7 +1029,11 @@ namespace VALNOVEL.Android {
 			
 			public const int app_name = 2131296270;
 			
+			public const int Details = 2131296280;
+			
 			public const int ga_trackingId = 2131296269;
+			
+			public const int HomeArticlesTitle = 2131296279;
 			
 			public const int recent = 2131296273;
 			

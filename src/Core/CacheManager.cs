@@ -11,6 +11,7 @@ using VALNOVEL.Core.BL;
 using Android.Util;
 using VALNOVEL.Core.DL;
 using System.ComponentModel;
+using SQLite;
 
 namespace VALNOVEL.Core
 {
@@ -388,7 +389,7 @@ namespace VALNOVEL.Core
 			var phraseWords = Utils.GetTextWords(phrase).ToList();
 
 			// An empty or all-separator phrase never matches.
-			if (!phraseWords.Any())
+			if (!phraseWords.Any(w => w.Length > 0))
 			{
 				return false;
 			}

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Collections.Generic;
-using Java.Util.Regex;
 using System.Text.RegularExpressions;
 using System.Json;
 using System.Text;

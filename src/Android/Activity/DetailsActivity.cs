@@ -28,7 +28,7 @@ namespace VALNOVEL.Android.Activity
         DateTime appearTime;
 
         protected override int GetLayoutResId() {
-            return Resource.Layout.ActivityDetails;
+            return Resource.Layout.activity_details;
         }
 
         protected override void InitUi ()
@@ -37,7 +37,7 @@ namespace VALNOVEL.Android.Activity
 
             Log.Debug (this.Class.Name, "InitUI");
 
-            webView = this.FindViewById (Resource.Id.webview) as WebView;
+            webView = this.FindViewById (Resource.Activity_details.web_view) as WebView;
             Title = GetString(Resource.String.Details);
 
             this.SupportActionBar.SetDisplayHomeAsUpEnabled(true);
@@ -46,8 +46,8 @@ namespace VALNOVEL.Android.Activity
 
         public override bool OnCreateOptionsMenu (Xamarin.ActionbarSherlockBinding.Views.IMenu menu)
         {
-            SupportMenuInflater.Inflate(Resource.Menu.details, menu);
-            var shareItem = menu.FindItem(Resource.Id.itemShareArticle);
+            SupportMenuInflater.Inflate(Resource.Menu.menu_share, menu);
+            var shareItem = menu.FindItem(Resource.Menu_share.action_share);
             // Sharing sends the article title as the subject and its website link as the text, so
             // this menu relies on article having been set by OnResume before the menu is built.
             var shareProvider = (ShareActionProvider) shareItem.ActionProvider;

@@ -27,7 +27,7 @@ namespace VALNOVEL.Android.Activity
 
             // The action bar background is set before the content view, and app is assigned before
             // InitUi, so subclasses can use both in InitUi.
-            SupportActionBar.SetBackgroundDrawable(Resources.GetDrawable(Resource.Drawable.actionbar_background));
+            SupportActionBar.SetBackgroundDrawable(Resources.GetDrawable(Resource.Drawable.bar_background));
 
             this.SetContentView(GetLayoutResId());
 
@@ -42,9 +42,8 @@ namespace VALNOVEL.Android.Activity
         public override bool OnMenuItemSelected (int featureId, Xamarin.ActionbarSherlockBinding.Views.IMenuItem item)
         {
             int itemId = item.ItemId;
-            // Both the Home (up) button and the settings item act like the back button, closing
-            // this screen.
-            if (itemId == global::Android.Resource.Id.Home || itemId == Resource.Id.itemSettings) {
+            // The Home (up) button acts like the back button, closing this screen.
+            if (itemId == global::Android.Resource.Id.Home) {
                 this.OnBackPressed ();
             }
             return base.OnMenuItemSelected (featureId, item);

@@ -27,7 +27,7 @@ namespace VALNOVEL.Android.Activity {
 
 		#region Activity Methods
 		protected override int GetLayoutResId() {
-			return Resource.Layout.Main;
+			return Resource.Layout.activity_main;
 		}
 
 		protected override void InitUi() {
@@ -50,16 +50,16 @@ namespace VALNOVEL.Android.Activity {
 
 			// Create all three tabs of the ActionBar
 			this.SupportActionBar.AddTab(
-				this.SupportActionBar.NewTab().SetText(Resource.String.TabTitleRecent)
-				.SetTabListener(this).SetIcon(Resource.Drawable.ic_tab_clock));
+				this.SupportActionBar.NewTab().SetText(Resource.String.recent)
+				.SetTabListener(this).SetIcon(Resource.Drawable.icon_tab_recent));
 
 			this.SupportActionBar.AddTab(
-				this.SupportActionBar.NewTab().SetText(Resource.String.TabTitleTopics)
-				.SetTabListener(this).SetIcon(Resource.Drawable.ic_tab_topic));
+				this.SupportActionBar.NewTab().SetText(Resource.String.topics)
+				.SetTabListener(this).SetIcon(Resource.Drawable.icon_tab_topics));
 
 			this.SupportActionBar.AddTab(
-				this.SupportActionBar.NewTab().SetText(Resource.String.TabTitleAbout)
-				.SetTabListener(this).SetIcon(Resource.Drawable.ic_tab_info));
+				this.SupportActionBar.NewTab().SetText(Resource.String.about)
+				.SetTabListener(this).SetIcon(Resource.Drawable.icon_tab_about));
 
 		}
 
@@ -76,12 +76,12 @@ namespace VALNOVEL.Android.Activity {
 		}
 
 		public override bool OnCreatePanelMenu(int featureId, Xamarin.ActionbarSherlockBinding.Views.IMenu menu) {
-			this.SupportMenuInflater.Inflate(Resource.Menu.main_menu, menu);
+			this.SupportMenuInflater.Inflate(Resource.Menu.menu_main, menu);
 
-			this.refreshItem = menu.FindItem(Resource.Id.itemRefresh);
+			this.refreshItem = menu.FindItem(Resource.Menu_main.action_refresh);
 			// The refresh icon must be an AnimationDrawable; any other drawable makes this null
 			// and the sync callbacks then throw on Stop/Start.
-			this.refreshDrawable = this.Resources.GetDrawable(Resource.Drawable.ic_refresh_24) as global::Android.Graphics.Drawables.AnimationDrawable;
+			this.refreshDrawable = this.Resources.GetDrawable(Resource.Drawable.refresh_animation) as global::Android.Graphics.Drawables.AnimationDrawable;
 			this.refreshItem.SetIcon(this.refreshDrawable);
 
 			return base.OnCreatePanelMenu(featureId, menu);
@@ -89,12 +89,12 @@ namespace VALNOVEL.Android.Activity {
 
 		public override bool OnOptionsItemSelected(Xamarin.ActionbarSherlockBinding.Views.IMenuItem item) {
 
-			if (item.ItemId == Resource.Id.itemRefresh) {
+			if (item.ItemId == Resource.Menu_main.action_refresh) {
 				// Trigger sync
 				this.app.GetSynchronizer().Sync();
 				return true;
 
-			} else if (item.ItemId == Resource.Id.itemSettings) {
+			} else if (item.ItemId == Resource.Menu_main.action_settings) {
 				// open settings
 				Intent intent = new Intent(this, typeof(SettingsActivity));
 				this.StartActivity(intent);
@@ -136,15 +136,15 @@ namespace VALNOVEL.Android.Activity {
 			switch (tab.Position) {
 				case 0:
 					global::Android.Util.Log.Debug(this.Class.Name, "Recent");
-					ft.Replace(Resource.Id.fragment_container, this.articles);
+					ft.Replace(Resource.Activity_main.content, this.articles);
 					break;
 				case 1:
 					global::Android.Util.Log.Debug(this.Class.Name, "Topics");
-					ft.Replace(Resource.Id.fragment_container, this.topics);
+					ft.Replace(Resource.Activity_main.content, this.topics);
 					break;
 				case 2:
 					global::Android.Util.Log.Debug(this.Class.Name, "About");
-					ft.Replace(Resource.Id.fragment_container, this.about);
+					ft.Replace(Resource.Activity_main.content, this.about);
 					break;
 			}
 		}

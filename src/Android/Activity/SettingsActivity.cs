@@ -18,7 +18,7 @@ namespace VALNOVEL.Android.Activity
     public class SettingsActivity : FragmentActivityBase
     {
         protected override int GetLayoutResId() {
-            return Resource.Layout.SettingsLayout;
+            return Resource.Layout.activity_settings;
         }
 
         protected override void InitUi ()
@@ -29,10 +29,10 @@ namespace VALNOVEL.Android.Activity
             // Replace rather than Add, so recreating the UI does not stack a second fragment into
             // the content container.
             global::Android.Support.V4.App.FragmentTransaction t = SupportFragmentManager.BeginTransaction();
-            t.Replace(Resource.Id.content, fragment);
+            t.Replace(Resource.Activity_settings.content, fragment);
             t.Commit();
 
-            Title = GetString (Resource.String.Settings);
+            Title = GetString (Resource.String.settings);
             this.SupportActionBar.SetDisplayHomeAsUpEnabled(true);
         }
 

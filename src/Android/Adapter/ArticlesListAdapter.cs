@@ -37,10 +37,10 @@ namespace VALNOVEL.Android.Adapter
             // Only new rows are inflated; recycled rows keep their holder in Tag and are just
             // rebound.
             if (view == null) {
-                view = mInflater.Inflate (Resource.Layout.ArticlesListItem, parent, false);
+                view = mInflater.Inflate (Resource.Layout.item_article, parent, false);
                 view.Tag = new ViewHolder() {
-                    txtTitle = view.FindViewById<TextView>(Resource.Id.txtTitle),
-                    txtDateTime = view.FindViewById<TextView>(Resource.Id.txtDateTime)
+                    txtTitle = view.FindViewById<TextView>(Resource.Item_article.txt_title),
+                    txtDateTime = view.FindViewById<TextView>(Resource.Item_article.txt_datetime)
                 };
             }
             BindView (view, position);

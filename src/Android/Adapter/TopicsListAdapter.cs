@@ -35,9 +35,9 @@ namespace VALNOVEL.Android.Adapter
         {
             View view = convertView;
             if (view == null) {
-                view = mInflater.Inflate (Resource.Layout.TopicsListItem, parent, false);
+                view = mInflater.Inflate (Resource.Layout.item_topic, parent, false);
                 view.Tag = new ViewHolder() {
-                    txtTitle = view.FindViewById<TextView>(Resource.Id.txtTitle)
+                    txtTitle = view.FindViewById<TextView>(Resource.Item_topic.txt_title)
                 };
             }
             BindView (view, position);

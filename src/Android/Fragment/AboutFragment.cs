@@ -23,9 +23,9 @@ namespace VALNOVEL.Android.Fragment
             // The base result is discarded; this fragment inflates its own layout.
             base.OnCreateView (inflater, container, savedInstanceState);
 
-            View view = inflater.Inflate(Resource.Layout.FragmentAbout, container, false);
+            View view = inflater.Inflate(Resource.Layout.fragment_about, container, false);
 
-            WebView webContent = (WebView) view.FindViewById (Resource.Id.webview_content);
+            WebView webContent = (WebView) view.FindViewById (Resource.Fragment_about.web_view);
             webContent.Settings.JavaScriptEnabled = true;
             webContent.SetWebViewClient (new AboutWebClient());
 
@@ -39,7 +39,7 @@ namespace VALNOVEL.Android.Fragment
             Log.Debug(this.Class.Name, "Refresh");
 
             // Runs from OnViewCreated, so View and the web view in it already exist.
-            WebView content = (WebView)View.FindViewById (Resource.Id.webview_content);
+            WebView content = (WebView)View.FindViewById (Resource.Fragment_about.web_view);
             content.Settings.JavaScriptEnabled = true;
 
             String strhtml = this.app.GetCacheManager().PrepareHtmlContent ("about", app.GetCacheManager().LoadAbout(), true);

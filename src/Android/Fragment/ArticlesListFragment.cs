@@ -57,17 +57,17 @@ namespace VALNOVEL.Android.Fragment
 
         public override void OnCreateOptionsMenu (IMenu menu, MenuInflater inflater)
         {
-            inflater.Inflate(Resource.Menu.articlelist, menu);
+            inflater.Inflate(Resource.Menu.menu_search, menu);
         }
 
         public override bool OnOptionsItemSelected (IMenuItem item)
         {
-            if (item.ItemId == Resource.Id.itemSearch) {
+            if (item.ItemId == Resource.Menu_search.action_search) {
                 // Search Bar
                 searchMenuItem = item;
                 // The search box lives inside the menu item's action view and is looked up when
                 // search is selected; handlers are attached each time the item is chosen.
-                txtSearchBar = item.ActionView.FindViewById (Resource.Id.searchEditText) as EditText;
+                txtSearchBar = item.ActionView.FindViewById (Resource.Search_bar.txt_search_bar) as EditText;
                 txtSearchBar.InputType = txtSearchBar.InputType | InputTypes.TextFlagNoSuggestions;
                 // Every edit refilters the list.
                 txtSearchBar.AfterTextChanged += (object sender, AfterTextChangedEventArgs e) => {

@@ -4,7 +4,6 @@ using Android.OS;
 using Android.Widget;
 using VALNOVEL.Core;
 using VALNOVEL.Core.BL;
-using VALNOVEL.Core.DataAccess;
 using VALNOVEL.Android;
 using VALNOVEL.Android.Adapter;
 
@@ -16,11 +15,11 @@ namespace VALNOVEL.Android.Fragment {
 		public override global::Android.Views.View OnCreateView(global::Android.Views.LayoutInflater inflater, global::Android.Views.ViewGroup container, global::Android.OS.Bundle savedInstanceState) {
 			Log.Debug(this.Class.Name, "OnCreateView");
 			base.OnCreateView(inflater, container, savedInstanceState);
-			View view = inflater.Inflate(Resource.Layout.Settings, container, false);
+			View view = inflater.Inflate(Resource.Layout.fragment_settings, container, false);
 
 			VALNOVEL.Core.BL.SettingsProvider settings = this.app.GetSettingsProvider();
 
-			CheckBox cbPublicationsOffline = view.FindViewById(Resource.Id.cbPublicationsOffline) as CheckBox;
+			CheckBox cbPublicationsOffline = view.FindViewById(Resource.Fragment_settings.view_publications_offline) as CheckBox;
 			cbPublicationsOffline.Checked = settings.IsViewOffline();
 			// The handler reads the checkbox instead of the event value; each toggle is tracked
 			// first and then saved immediately.
@@ -34,7 +33,7 @@ namespace VALNOVEL.Android.Fragment {
 			int theResource = this.Resources.GetIdentifier("btn_check_holo_light", "drawable", "android");
             cbPublicationsOffline.SetButtonDrawable(theResource);
 
-			CheckBox cbAttachmentsOffline = view.FindViewById(Resource.Id.cbAttachmentsOffline) as CheckBox;
+			CheckBox cbAttachmentsOffline = view.FindViewById(Resource.Fragment_settings.view_attachments_offline) as CheckBox;
 			cbAttachmentsOffline.Checked = settings.IsAttachmentsOffline();
 			cbAttachmentsOffline.CheckedChange += (e, value) => {
 				EventTracker.Instance.OnSettingChanged(EventTracker.SETTING_ATTACHMENTS_OFFLINE, cbAttachmentsOffline.Checked);

@@ -45,7 +45,7 @@ namespace VALNOVEL.Android.Fragment {
 
 				global::Android.Support.V4.App.FragmentManager fragmentManager = this.Activity.SupportFragmentManager;
 				global::Android.Support.V4.App.FragmentTransaction transaction = fragmentManager.BeginTransaction();
-				transaction.Replace(Resource.Id.fragment_container, fragment);
+				transaction.Replace(Resource.Activity_main.content, fragment);
 				// Added to the back stack so Back returns to the topic list instead of the Recent
 				// tab.
 				transaction.AddToBackStack(null);

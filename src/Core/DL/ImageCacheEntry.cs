@@ -1,4 +1,5 @@
 using System.Linq.Expressions;
+using SQLite;
 
 namespace VALNOVEL.Core.DL
 {

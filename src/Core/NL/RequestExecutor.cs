@@ -14,7 +14,7 @@ namespace VALNOVEL.Core.NL
 	{
 		private static readonly string TAG = "RequestExecutor";
 
-		private static readonly string BASE_URL = "http://content.example/Api/1.0";
+		private static readonly string BASE_URL = Environment.GetEnvironmentVariable ("OBTATIA_API_URL") ?? "http://content.example/Api/1.0";
 		private static readonly string HEADER_API_KEY_VALUE = "YOUR_API_KEY";
 		private static readonly string HEADER_API_KEY_NAME = "apikey";
 		

@@ -8,6 +8,7 @@ using Android.Content;
 
 namespace com.VALNOVEL.Android
 {
+    [Application]
     public class OBTATIAApplication : Application
     {
         /// <summary>

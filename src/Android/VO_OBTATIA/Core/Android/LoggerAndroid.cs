@@ -18,12 +18,12 @@ namespace VALNOVEL.Android.VO_OBTATIA.Core.Android
         {
             // Every level is written at debug priority, whatever its Logger.Level; the exception
             // is appended after a colon.
-            Log.Debug(tag, msg + ":" + e);
+            global::Android.Util.Log.Debug(tag, msg + ":" + e);
         }
 
         protected override void LogInner(Logger.Level l, string tag, string msg)
         {
-            Log.Debug(tag, msg);
+            global::Android.Util.Log.Debug(tag, msg);
         }
     }
 }
