@@ -61,6 +61,8 @@ namespace OBTATIA.Tests
 		[System.Runtime.CompilerServices.ModuleInitializer]
 		internal static void PointTheAppHere ()
 		{
+			// The tests block pool threads while the app waits on the network through them.
+			System.Threading.ThreadPool.SetMinThreads (16, 16);
 			Environment.SetEnvironmentVariable ("OBTATIA_API_URL", "http://127.0.0.1:" + Port + "/Api/1.0");
 		}
 
@@ -92,12 +94,15 @@ namespace OBTATIA.Tests
 	/// <summary>The app on the device, the launcher's way, with typed commands.</summary>
 	static class Phone
 	{
+		/// <summary>The log of the last run, which the app's logger goes on writing to.</summary>
+		public static StringWriter Log;
+
 		public static string Run (string data, out string log, params string[] commands)
 		{
 			var screen = new StringWriter ();
-			var logWriter = new StringWriter ();
-			Android.App.Device.Run (typeof (OBTATIAApplication).Assembly, data, new StringReader (string.Join ("\n", commands)), screen, logWriter);
-			log = logWriter.ToString ();
+			Log = new StringWriter ();
+			Android.App.Device.Run (typeof (OBTATIAApplication).Assembly, data, new StringReader (string.Join ("\n", commands)), screen, Log);
+			log = Log.ToString ();
 			return screen.ToString ();
 		}
 

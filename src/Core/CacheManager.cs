@@ -477,6 +477,7 @@ namespace VALNOVEL.Core
 		bool articlesChanged = true;
 		public List<Article> GetCachedArticles()
 		{
+			lock (cacheLock)
 			if (articlesChanged)
 			{
 				articlesCache.Clear();

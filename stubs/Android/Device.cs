@@ -31,7 +31,8 @@ namespace Android.App
 		static readonly List<KeyValuePair<BroadcastReceiver, IntentFilter>> receivers = new List<KeyValuePair<BroadcastReceiver, IntentFilter>> ();
 
 		internal static Resources Resources;
-		internal static Application App;
+		/// <summary>The app's [Application] object, once started.</summary>
+		public static Application App { get; private set; }
 		internal static string PackageName, Label;
 		internal static View Focused;
 
