@@ -23,7 +23,7 @@ namespace Android.App
 		public Android.Content.PM.ConfigChanges ConfigurationChanges { get; set; }
 	}
 
-	public enum ActionBarNavigationMode { Standard = 0, List = 1, Tabs = 2 }
+	public enum ActionBarNavigationMode { Tabs = 2 }
 
 	public class Application : Context
 	{

@@ -144,7 +144,7 @@ namespace Android.Content
 
 namespace Android.Content.PM
 {
-	public enum LaunchMode { Multiple, SingleTop, SingleTask, SingleInstance }
+	public enum LaunchMode { SingleTask = 2 }
 
 	[Flags]
 	public enum ConfigChanges { KeyboardHidden = 0x20, Orientation = 0x80, ScreenSize = 0x400 }
@@ -184,8 +184,8 @@ namespace Android.Content.Res
 		{
 			var xml = Path.Combine (dir, "drawable", name + ".xml");
 			if (!File.Exists (xml))
-				return new Drawable { Name = name };
-			var animation = new AnimationDrawable { Name = name };
+				return new Drawable ();
+			var animation = new AnimationDrawable ();
 			foreach (var item in XDocument.Load (xml).Root.Elements ("item"))
 				animation.Frames.Add (Drawable (Value (item, "drawable").Substring ("@drawable/".Length)));
 			return animation;

@@ -37,7 +37,7 @@ namespace Android.App
 		internal static View Focused;
 
 		/// <summary>The activity on top, or null once the app has closed.</summary>
-		public static Activity Top { get { return stack.LastOrDefault (); } }
+		static Activity Top { get { return stack.LastOrDefault (); } }
 
 		public static void Run (Assembly app, string dataFolder)
 		{
@@ -98,26 +98,24 @@ namespace Android.App
 				return;
 			case "tap":
 				ui.Call (() => {
-					var list = Views (Top.Content).OfType<ListView> ().First ();
-					if (int.Parse (arg) >= list.Adapter.Count)
-						throw new ArgumentException ("no row " + arg);
-					list.ItemClick (int.Parse (arg));
+					var list = Find (Views (Top.Content).OfType<ListView> (), "list");
+					list.ItemClick (Find (Enumerable.Range (0, list.Adapter.Count).Where (row => row.ToString () == arg), "row " + arg));
 				});
 				return;
 			case "menu":
 				ui.Call (() => SelectMenuItem (arg));
 				return;
 			case "type":
-				ui.Call (() => ((EditText)Focused).Text = arg);
+				ui.Call (() => Find (new [] { Focused }.OfType<EditText> (), "focused box").Text = arg);
 				return;
 			case "check":
 				ui.Call (() => {
-					var box = Views (Top.Content).OfType<CheckBox> ().First (c => c.IdName == arg);
+					var box = Find (Views (Top.Content).OfType<CheckBox> ().Where (c => c.IdName == arg), arg);
 					box.Checked = !box.Checked;
 				});
 				return;
 			case "share":
-				ui.Call (() => Items ().Select (i => i.ActionProvider).OfType<ShareActionProvider> ().First ().Choose (arg));
+				ui.Call (() => Find (Items ().Select (i => i.ActionProvider).OfType<ShareActionProvider> (), "share item").Choose (arg));
 				return;
 			case "back":
 				ui.Call (() => {
@@ -138,7 +136,7 @@ namespace Android.App
 
 		static void SelectMenuItem (string name)
 		{
-			var item = name == "home" ? new MenuItem { ItemId = Android.Resource.Id.Home } : Items ().First (i => i.Name == name);
+			var item = name == "home" ? new MenuItem { ItemId = Android.Resource.Id.Home } : Find (Items ().Where (i => i.Name == name), name);
 			((SherlockFragmentActivity)Top).OnMenuItemSelected (0, item);
 			if (item.ActionView != null)
 				item.IsActionViewExpanded = true;
@@ -155,6 +153,14 @@ namespace Android.App
 			}
 			Finish (top);
 			Launch (top.Intent);
+		}
+
+		/// <summary>The first of the views or items, or an error that names what is missing.</summary>
+		static T Find<T> (IEnumerable<T> found, string what)
+		{
+			foreach (var f in found)
+				return f;
+			throw new ArgumentException ("no " + what + " on screen");
 		}
 
 		static IEnumerable<MenuItem> Items ()

@@ -17,15 +17,15 @@ namespace Java.Lang
 
 	public class Long : Object
 	{
-		public long Value { get; private set; }
-		public Long (long value) { Value = value; }
-		public override string ToString () { return Value.ToString (); }
+		readonly long value;
+		public Long (long value) { this.value = value; }
+		public override string ToString () { return value.ToString (); }
 	}
 }
 
 namespace Android.Runtime
 {
-	public enum JniHandleOwnership { DoNotTransfer, TransferLocalRef, TransferGlobalRef }
+	public enum JniHandleOwnership { DoNotTransfer = 0 }
 
 	public static class ResourceIdManager
 	{

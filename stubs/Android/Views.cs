@@ -138,7 +138,7 @@ namespace Android.Views.InputMethods
 namespace Android.Text
 {
 	[Flags]
-	public enum InputTypes { ClassText = 1, TextFlagNoSuggestions = 0x80000 }
+	public enum InputTypes { TextFlagNoSuggestions = 0x80000 }
 
 	public class AfterTextChangedEventArgs : EventArgs { }
 }
@@ -282,10 +282,7 @@ namespace Android.Graphics
 
 namespace Android.Graphics.Drawables
 {
-	public class Drawable : Java.Lang.Object
-	{
-		internal string Name;
-	}
+	public class Drawable : Java.Lang.Object { }
 
 	public class ColorDrawable : Drawable
 	{
