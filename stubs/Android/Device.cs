@@ -185,7 +185,7 @@ namespace Android.App
 			if (top.ActionBar.Tabs.Count > 0)
 				Print ("tabs: " + string.Join (" ", top.ActionBar.Tabs.Select (t => t == top.ActionBar.SelectedTab ? "[" + t.Text + "]" : t.Text)));
 			if (Items ().Any ())
-				Print ("menu: " + string.Join (", ", top.Menu.Items.Select (i => i.Name
+				Print ("menu: " + string.Join (", ", Items ().Select (i => i.Name
 					+ (i.Icon is AnimationDrawable && ((AnimationDrawable)i.Icon).IsRunning ? " (animating)" : "")
 					+ (i.IsActionViewExpanded ? " [" + string.Join (" ", Views (i.ActionView).OfType<TextView> ().Select (v => v.Text)) + "]" : ""))));
 			foreach (var view in Views (top.Content)) {

@@ -155,7 +155,7 @@ namespace Xamarin.ActionbarSherlockBinding.Views
 		}
 	}
 
-	/// <summary>Adds the items of a Resources/menu file: id, icon, actionLayout and actionProviderClass.</summary>
+	/// <summary>Adds the items of a Resources/menu file: id, actionLayout and actionProviderClass.</summary>
 	public class MenuInflater : Java.Lang.Object
 	{
 		readonly Context context;
@@ -206,7 +206,6 @@ namespace Xamarin.ActionbarSherlockBinding.Widget
 		internal void Choose (string packageName)
 		{
 			var intent = new Intent (ShareIntent) { Component = new ComponentName (packageName, packageName + ".ShareActivity") };
-			intent.ActivityType = null;
 			if (ShareTargetSelected != null)
 				ShareTargetSelected (this, new ShareTargetSelectedEventArgs (intent));
 		}
