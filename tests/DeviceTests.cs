@@ -93,11 +93,19 @@ namespace OBTATIA.Tests
 			var topics = Run ("wait 4500", "tab 1", "screen") [0];
 			Assert.Contains (": Policy (0)\n", topics);
 			Assert.Contains (": Science (3)\n", topics);
-			var screens = Run ("wait 4500", "tab 1", "tap " + Phone.Row (topics, "Policy"), "screen", "tap " + Phone.Row (topics, "Health"), "screen", "back", "screen");
+			var health = "tap " + Phone.Row (topics, "Health");
+			var output = Phone.Run (data, out log, "wait 4500", "tab 1", "tap " + Phone.Row (topics, "Policy"), "screen", health, "screen",
+				"back", "screen", "back", "screen", "tab 1", health, "tab 0", "screen", "back");
+			var screens = Phone.Screens (output);
 			Assert.Equal (topics.Substring (topics.IndexOf ('\n')), screens [0].Substring (screens [0].IndexOf ('\n')));
-			Assert.Contains ("action_search\n  0: Clean Water for Rural Clinics | December 01, 2026\n  1: Sleep and Memory in Teenagers | October 15, 2026\n", screens [1]);
+			Assert.Contains ("tabs: Recent [Topics] About\nmenu: action_refresh, action_settings, action_search\n  0: Clean Water for Rural Clinics | December 01, 2026\n  1: Sleep and Memory in Teenagers | October 15, 2026\n", screens [1]);
 			Assert.DoesNotContain ("  2:", screens [1]);
-			Assert.Contains ("tabs: [Recent] Topics About", screens [2]);
+			// Back on a topic's article list returns to the topic list; back there selects Recent,
+			// which shows its own list alone, also after a tab left a topic's article list.
+			Assert.Equal (screens [0].Substring (screens [0].IndexOf ('\n')), screens [2].Substring (screens [2].IndexOf ('\n')));
+			Assert.Contains ("tabs: [Recent] Topics About", screens [3]);
+			Assert.DoesNotContain ("Health (", screens [3]);
+			Assert.Equal (screens [3] + "app closed\n", screens [4]);
 		}
 
 		[Fact]

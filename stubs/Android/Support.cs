@@ -27,7 +27,7 @@ namespace Android.Support.V4.App
 
 		public override void OnBackPressed ()
 		{
-			if (!SupportFragmentManager.PopBackStack ())
+			if (!SupportFragmentManager.PopBackStackImmediate ())
 				Finish ();
 		}
 
@@ -109,7 +109,9 @@ namespace Android.Support.V4.App
 				activity.CreateMenu ();
 		}
 
-		internal bool PopBackStack ()
+		public int BackStackEntryCount { get { return backStack.Count; } }
+
+		public bool PopBackStackImmediate ()
 		{
 			if (backStack.Count == 0)
 				return false;

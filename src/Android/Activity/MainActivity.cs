@@ -150,14 +150,16 @@ namespace VALNOVEL.Android.Activity {
 		}
 
 		public void OnTabUnselected(Xamarin.ActionbarSherlockBinding.App.ActionBar.Tab tab, global::Android.Support.V4.App.FragmentTransaction ft) {
-
+			// Leaving a tab drops a topic's article list from the back stack, so no other tab shows it
+			this.SupportFragmentManager.PopBackStackImmediate();
 		}
 		#endregion
 
 		#region Back Button Handling
 		public override void OnBackPressed() {
-			// If the home tab is not shown, activate the first tab
-			if(this.ActionBar.SelectedTab.Position > 0) {
+			// A topic's article list goes back to the topic list (base pops the back stack); else, if
+			// the home tab is not shown, activate the first tab
+			if(this.ActionBar.SelectedTab.Position > 0 && this.SupportFragmentManager.BackStackEntryCount == 0) {
 				this.ActionBar.SelectTab(this.ActionBar.GetTabAt(0));
 			} else {
 				base.OnBackPressed();
