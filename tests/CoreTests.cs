@@ -67,6 +67,13 @@ namespace OBTATIA.Tests
 			var info = ArticleInfo.Create (result);
 			Assert.Equal (new [] { "health", "science" }, info.Topics.Select (t => t.UrlName));
 			Assert.Equal (article.DatePublished, info.DatePublished);
+
+			// Written back as JSON and read again, both keep their topics and date.
+			Logger.Instance = new VALNOVEL.Android.VO_OBTATIA.Core.Android.LoggerAndroid ();
+			var again = Article.Create (article.ToJsonObject ());
+			Assert.Equal (new [] { "health", "science" }, again.Topics.Select (t => t.UrlName));
+			Assert.Equal (article.DatePublished, again.DatePublished);
+			Assert.Equal (new [] { "health", "science" }, ArticleInfo.Create (info.ToJsonObject ()).Topics.Select (t => t.UrlName));
 		}
 
 		[Fact]
@@ -90,6 +97,14 @@ namespace OBTATIA.Tests
 			home.Cache.GetSqliteHelper ().Insert (new ImageCacheEntry { Url = "http://127.0.0.1:1/images/x.png", Filename = "a_x.png" });
 			var html = home.Cache.PrepareHtmlContent ("a", "<img src=\"http://127.0.0.1:1/images/x.png\" />");
 			Assert.Equal ("<img src=\"file://" + home.Documents + "/images/a_x.png\" />", html);
+
+			// A download that fails leaves neither a cache row nor its file.
+			home.Cache.PrepareHtmlContent ("b", "<img src=\"http://127.0.0.1:1/images/y.png\" />");
+			var file = home.Cache.GetImagesPath () + "b_y.png";
+			for (int i = 0; i < 100 && File.Exists (file) && home.Cache.GetSqliteHelper ().GetImageCacheEntries ("http://127.0.0.1:1/images/y.png").Count == 0; i++)
+				System.Threading.Thread.Sleep (50);
+			Assert.Empty (home.Cache.GetSqliteHelper ().GetImageCacheEntries ("http://127.0.0.1:1/images/y.png"));
+			Assert.False (File.Exists (file));
 
 			home.Settings.SetAttachmentsOffline (false);
 			Assert.Contains ("http://127.0.0.1:1/images/x.png", home.Cache.PrepareHtmlContent ("a", "<img src=\"http://127.0.0.1:1/images/x.png\" />"));
@@ -117,6 +132,7 @@ namespace OBTATIA.Tests
 			home.Settings.SetViewOffline (false);
 			home.Cache.Clear ();
 			Assert.False (Directory.Exists (Path.Combine (home.Documents, "articles")));
+			Assert.Empty (home.Cache.GetCachedArticles ());
 			Assert.Equal (Utils.DEFAULT_TIMESTAMP, home.Settings.GetLastUpdatedTimestamp ());
 		}
 	}

@@ -76,6 +76,32 @@ namespace OBTATIA.Tests
 			Assert.Contains ("<img src=\"file://" + Path.Combine (data, "Documents", "images", "a1_clinic.png") + "\" />", screens [0]);
 			Assert.Contains ("<h4>Adapted from an article by Ana Ruiz of University of Lima<br>Published December 01, 2026</h4><h4>Topic: Health</h4>", screens [0]);
 			Assert.Contains ("D/: Article Selected: Clean Water for Rural Clinics: 1 sec: 1\n", log);
+
+			// The next start's sync drops a5 from the cache; tapped before the list refreshes, it
+			// opens an empty page that closes like any other.
+			server.Stop ();
+			var api = new TcpListener (IPAddress.Loopback, Api.Port);
+			api.Start ();
+			api.AcceptTcpClientAsync ().ContinueWith (accepted => {
+				using (var client = accepted.Result)
+				using (var stream = client.GetStream ()) {
+					var reader = new StreamReader (stream);
+					while (!string.IsNullOrEmpty (reader.ReadLine ())) { }
+					Thread.Sleep (500);
+					var body = "{\"Success\":true,\"Result\":{\"TotalCount\":4,\"Items\":[\"a1\",\"a2\",\"a3\",\"a4\"]}}";
+					var bytes = System.Text.Encoding.UTF8.GetBytes ("HTTP/1.1 200 OK\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n" + body);
+					stream.Write (bytes, 0, bytes.Length);
+				}
+			});
+			try {
+				screens = Run ("wait 4500", "tap 4", "screen", "back", "screen");
+				Assert.Equal ("DetailsActivity: Article\nmenu: action_share\n", screens [0]);
+				Assert.StartsWith ("MainActivity: OBTATIA News\n", screens [1]);
+				Assert.DoesNotContain ("E/AndroidRuntime", log);
+			} finally {
+				api.Stop ();
+				WaitForSync ();
+			}
 		}
 
 		[Fact]
@@ -85,6 +111,7 @@ namespace OBTATIA.Tests
 			Assert.Contains ("D/: Article Shared: com.example.mail: Mapping Coral Reef Recovery\n", log);
 			Assert.Contains ("I/ActivityManager: START cmp=com.example.mail/com.example.mail.ShareActivity act=android.intent.action.SEND type=text/plain "
 				+ "extras={android.intent.extra.SUBJECT=Mapping Coral Reef Recovery, android.intent.extra.TEXT=https://news.example/articles/mapping-coral-reef-recovery}", log);
+			Assert.Single (log.Split ('\n'), l => l.StartsWith ("I/ActivityManager: START"));
 		}
 
 		[Fact]
@@ -158,9 +185,14 @@ namespace OBTATIA.Tests
 				Assert.Single (log.Split ('\n'), l => l == "D/MainActivity: InitUI");
 			} finally {
 				silent.Stop ();
-				while (Android.App.Device.App is com.VALNOVEL.Android.OBTATIAApplication app && app.GetSynchronizer ().IsSynchronizing ())
-					Thread.Sleep (50);
+				WaitForSync ();
 			}
+		}
+
+		static void WaitForSync ()
+		{
+			while (Android.App.Device.App is com.VALNOVEL.Android.OBTATIAApplication app && app.GetSynchronizer ().IsSynchronizing ())
+				Thread.Sleep (50);
 		}
 
 		[Fact]

@@ -124,6 +124,13 @@ namespace VALNOVEL.Core
 				// still running.
 				webClient.DownloadFileCompleted += (object sender, AsyncCompletedEventArgs e) =>
 				{
+					// A failed or cancelled download gets no row, and its partial file goes, so a later
+					// call downloads it again.
+					if (e.Error != null || e.Cancelled)
+					{
+						File.Delete(imagesPath + filename);
+						return;
+					}
 					dbHelper.Insert(new ImageCacheEntry()
 							{
 								Url = imgLink.AbsoluteUri,
@@ -179,6 +186,7 @@ namespace VALNOVEL.Core
 				Directory.Delete(path, true);
 
 			}
+			articlesChanged = true;
 		}
 
 		public string GetImagesPath()

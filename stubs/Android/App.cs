@@ -41,14 +41,16 @@ namespace Android.App
 		{
 			Window = new Window ();
 			Window.DecorView = new View (this);
-			ActionBar = new ActionBar (this);
+			Bar = new ActionBar (this);
 			Title = Device.Label;
 		}
 
 		public Intent Intent { get; set; }
 		public Application Application { get { return Device.App; } }
 		public Window Window { get; private set; }
-		public ActionBar ActionBar { get; private set; }
+		/// <summary>The bar that ActionBarSherlock draws: this phone is an Android 2.x one, with no
+		/// action bar of its own.</summary>
+		internal ActionBar Bar { get; private set; }
 		public string Title { get; set; }
 
 		public void SetTitle (int titleId) { Title = GetString (titleId); }
@@ -61,6 +63,8 @@ namespace Android.App
 		protected virtual void OnStart () { }
 		protected virtual void OnResume () { }
 		protected virtual void OnPause () { }
+		protected virtual void OnDestroy () { }
+		protected virtual void OnNewIntent (Intent intent) { }
 		public virtual void OnBackPressed () { Finish (); }
 		public virtual void OnAttachedToWindow () { }
 		public virtual void OnConfigurationChanged (Configuration newConfig) { }
@@ -69,6 +73,7 @@ namespace Android.App
 		internal void PerformStart () { OnStart (); }
 		internal void PerformResume () { Resumed = true; OnResume (); }
 		internal virtual void PerformPause () { Resumed = false; OnPause (); }
+		internal void PerformDestroy () { OnDestroy (); }
 		internal virtual void CreateMenu () { }
 	}
 }

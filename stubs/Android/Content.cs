@@ -40,6 +40,7 @@ namespace Android.Content
 		public void SetTheme (int resId) { }
 		public void SendBroadcast (Intent intent) { Device.Broadcast (intent); }
 		public Intent RegisterReceiver (BroadcastReceiver receiver, IntentFilter filter) { Device.Register (receiver, filter); return null; }
+		public void UnregisterReceiver (BroadcastReceiver receiver) { Device.Unregister (receiver); }
 		public void StartActivity (Intent intent) { Device.StartActivity (intent); }
 		public void StartActivity (Type type) { StartActivity (new Intent (this, type)); }
 	}

@@ -94,7 +94,7 @@ namespace Android.App
 				ui.Call (Screen);
 				return;
 			case "tab":
-				ui.Call (() => Top.ActionBar.SelectTab (Top.ActionBar.GetTabAt (int.Parse (arg))));
+				ui.Call (() => Top.Bar.SelectTab (Top.Bar.GetTabAt (int.Parse (arg))));
 				return;
 			case "tap":
 				ui.Call (() => {
@@ -182,8 +182,8 @@ namespace Android.App
 		{
 			var top = Top;
 			Print ("== " + top.GetType ().Name + ": " + top.Title);
-			if (top.ActionBar.Tabs.Count > 0)
-				Print ("tabs: " + string.Join (" ", top.ActionBar.Tabs.Select (t => t == top.ActionBar.SelectedTab ? "[" + t.Text + "]" : t.Text)));
+			if (top.Bar.Tabs.Count > 0)
+				Print ("tabs: " + string.Join (" ", top.Bar.Tabs.Select (t => t == top.Bar.SelectedTab ? "[" + t.Text + "]" : t.Text)));
 			if (Items ().Any ())
 				Print ("menu: " + string.Join (", ", Items ().Select (i => i.Name
 					+ (i.Icon is AnimationDrawable && ((AnimationDrawable)i.Icon).IsRunning ? " (animating)" : "")
@@ -240,6 +240,7 @@ namespace Android.App
 			Pause (activity);
 			var wasTop = activity == Top;
 			stack.Remove (activity);
+			activity.PerformDestroy ();
 			if (wasTop && Top != null)
 				Top.PerformResume ();
 		}
@@ -248,6 +249,12 @@ namespace Android.App
 		{
 			lock (receivers)
 				receivers.Add (new KeyValuePair<BroadcastReceiver, IntentFilter> (receiver, filter));
+		}
+
+		internal static void Unregister (BroadcastReceiver receiver)
+		{
+			lock (receivers)
+				receivers.RemoveAll (r => r.Key == receiver);
 		}
 
 		/// <summary>Delivers to each receiver whose filter has the action, on the UI thread.</summary>

@@ -15,7 +15,7 @@ namespace Xamarin.ActionbarSherlockBinding.App
 {
 	public class SherlockFragmentActivity : FragmentActivity
 	{
-		public ActionBar SupportActionBar { get { return ActionBar; } }
+		public ActionBar SupportActionBar { get { return Bar; } }
 		public MenuInflater SupportMenuInflater { get { return new MenuInflater (this); } }
 
 		/// <summary>The activity's menu, then that of each added fragment that has one.</summary>
@@ -28,6 +28,7 @@ namespace Xamarin.ActionbarSherlockBinding.App
 		}
 
 		public virtual bool OnCreateOptionsMenu (IMenu menu) { return true; }
+		public void SupportInvalidateOptionsMenu () { Device.Post (CreateMenu, 0); }
 		public virtual bool OnOptionsItemSelected (IMenuItem item) { return false; }
 
 		/// <summary>Hands the item to OnOptionsItemSelected, then to the fragments.</summary>
@@ -186,7 +187,8 @@ namespace Xamarin.ActionbarSherlockBinding.Views
 
 namespace Xamarin.ActionbarSherlockBinding.Widget
 {
-	/// <summary>Holds the share intent; the device's share command picks a target package.</summary>
+	/// <summary>Holds the share intent; the device's share command picks a target package, which is
+	/// told to the listeners and then started.</summary>
 	public class ShareActionProvider : Java.Lang.Object
 	{
 		internal Intent ShareIntent;
@@ -208,6 +210,7 @@ namespace Xamarin.ActionbarSherlockBinding.Widget
 			var intent = new Intent (ShareIntent) { Component = new ComponentName (packageName, packageName + ".ShareActivity") };
 			if (ShareTargetSelected != null)
 				ShareTargetSelected (this, new ShareTargetSelectedEventArgs (intent));
+			Device.StartActivity (intent);
 		}
 	}
 }

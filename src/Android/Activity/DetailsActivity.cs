@@ -49,17 +49,17 @@ namespace VALNOVEL.Android.Activity
             SupportMenuInflater.Inflate(Resource.Menu.menu_share, menu);
             var shareItem = menu.FindItem(Resource.Menu_share.action_share);
             // Sharing sends the article title as the subject and its website link as the text, so
-            // this menu relies on article having been set by OnResume before the menu is built.
+            // this menu relies on article having been set by OnResume before the menu is built;
+            // with no article found there is nothing to share.
             var shareProvider = (ShareActionProvider) shareItem.ActionProvider;
-            var shareIntent = CreateShareIntent();
+            var shareIntent = article == null ? null : CreateShareIntent();
             shareProvider.SetShareHistoryFileName("share_history.xml");
             shareProvider.SetShareIntent(shareIntent);
             shareProvider.ShareTargetSelected += (object o, ShareActionProvider.ShareTargetSelectedEventArgs e) => {
-                // The chosen target is recorded and then started explicitly; a null intent or
+                // The chosen target is recorded; the provider starts it. A null intent or
                 // component is ignored.
                 if (e.Intent != null && e.Intent.Component != null){
                     EventTracker.Instance.OnArticleShared(article, e.Intent.Component.PackageName);
-                    StartActivity(e.Intent);
                 }
             };
             return true;
@@ -71,6 +71,14 @@ namespace VALNOVEL.Android.Activity
             intent.PutExtra(global::Android.Content.Intent.ExtraSubject, article.Title);
             intent.PutExtra(global::Android.Content.Intent.ExtraText, article.WebsiteLink);
             return intent;
+        }
+
+        protected override void OnNewIntent (Intent intent)
+        {
+            base.OnNewIntent (intent);
+            // OnResume reads the new article from it, and the share menu is built again for it.
+            Intent = intent;
+            SupportInvalidateOptionsMenu ();
         }
 
         protected override void OnResume ()
@@ -101,9 +109,9 @@ namespace VALNOVEL.Android.Activity
 
         protected override void OnPause ()
         {
-            // Called on every pause, including when no article was found and article is still
-            // null.
-            EventTracker.Instance.OnArticleSelected(article, appearTime);
+            // Called on every pause; nothing is recorded when no article was found.
+            if (article != null)
+                EventTracker.Instance.OnArticleSelected(article, appearTime);
             base.OnPause ();
 
         }

@@ -24,6 +24,7 @@ namespace VALNOVEL.Android.Activity {
 		private AboutFragment about;
 		private global::Android.Graphics.Drawables.AnimationDrawable refreshDrawable;
 		private Xamarin.ActionbarSherlockBinding.Views.IMenuItem refreshItem;
+		private SyncBroadcastReceiver syncReceiver;
 
 		#region Activity Methods
 		protected override int GetLayoutResId() {
@@ -70,9 +71,15 @@ namespace VALNOVEL.Android.Activity {
 			// included, or SyncFinished never runs and the icon keeps spinning.
 			filter.AddAction("com.valnovel.android.action.SyncFinshed");
 			filter.AddAction("com.valnovel.android.action.SyncStarted");
-			// The receiver is registered here and never unregistered in this class, so it lives as
-			// long as the activity.
-			this.RegisterReceiver(new SyncBroadcastReceiver(this), filter);
+			// The receiver is registered here and unregistered in OnDestroy, so it lives as long as
+			// the activity.
+			this.syncReceiver = new SyncBroadcastReceiver(this);
+			this.RegisterReceiver(this.syncReceiver, filter);
+		}
+
+		protected override void OnDestroy() {
+			this.UnregisterReceiver(this.syncReceiver);
+			base.OnDestroy();
 		}
 
 		public override bool OnCreatePanelMenu(int featureId, Xamarin.ActionbarSherlockBinding.Views.IMenu menu) {
@@ -159,8 +166,8 @@ namespace VALNOVEL.Android.Activity {
 		public override void OnBackPressed() {
 			// A topic's article list goes back to the topic list (base pops the back stack); else, if
 			// the home tab is not shown, activate the first tab
-			if(this.ActionBar.SelectedTab.Position > 0 && this.SupportFragmentManager.BackStackEntryCount == 0) {
-				this.ActionBar.SelectTab(this.ActionBar.GetTabAt(0));
+			if(this.SupportActionBar.SelectedTab.Position > 0 && this.SupportFragmentManager.BackStackEntryCount == 0) {
+				this.SupportActionBar.SelectTab(this.SupportActionBar.GetTabAt(0));
 			} else {
 				base.OnBackPressed();
 			}

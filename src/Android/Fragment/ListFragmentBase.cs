@@ -44,9 +44,9 @@ namespace VALNOVEL.Android.Fragment
             // position is kept only in that case.
             bool hadNoAdapter = ListAdapter != null && adapter != null;
             int firstVisible = ListView.FirstVisiblePosition;
-            // Restores one row past the first visible one, e.g. first visible 4 gives selection 5;
-            // a list at the top, or a first adapter, goes to row 0.
-            int selection = hadNoAdapter && firstVisible > 0 ? firstVisible + 1 : 0;
+            // Restores the first visible row, e.g. first visible 4 gives selection 4; a list at the
+            // top, or a first adapter, goes to row 0.
+            int selection = hadNoAdapter && firstVisible > 0 ? firstVisible : 0;
 
             ListAdapter = adapter;
             ListView.SetSelection(selection);

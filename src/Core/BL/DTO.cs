@@ -118,8 +118,7 @@ namespace VALNOVEL.Core.BL
 				if (key == JsonAttributes.ATTR_KEY_WEBSITE_LINK) {
 					WebsiteLink = value;
 				} else if (key == JsonAttributes.ATTR_KEY_DISPLAY_DATE) {
-					// The display date is read with the short format but written back with
-					// DATE_TIME_FORMAT in FieldsToJson.
+					// The display date is read and written back with the short format.
 					DatePublished = Utils.ParseDateTimeShort (field [JsonAttributes.ATTR_VALUE]);
 				} else if (key == JsonAttributes.ATTR_KEY_AUTHOR_NAME_1) {
 					GetOrCreateAuthor1().Name = value;
@@ -155,7 +154,7 @@ namespace VALNOVEL.Core.BL
 		{
 			List<JsonValue> result = new List<JsonValue> ();
 			Utils.AddField (result, JsonAttributes.ATTR_KEY_WEBSITE_LINK, WebsiteLink);
-			Utils.AddField (result, JsonAttributes.ATTR_KEY_DISPLAY_DATE, DatePublished.ToString (Utils.DATE_TIME_FORMAT));
+			Utils.AddField (result, JsonAttributes.ATTR_KEY_DISPLAY_DATE, DatePublished.ToString (Utils.DATE_TIME_FORMAT_SHORT));
 			if (Author1 != null) {
 				Utils.AddField (result, JsonAttributes.ATTR_KEY_AUTHOR_NAME_1, Author1.Name);
 				Utils.AddField (result, JsonAttributes.ATTR_KEY_AUTHOR_AFF_1, Author1.Affiliation);
@@ -171,8 +170,8 @@ namespace VALNOVEL.Core.BL
 			Utils.AddField (result, JsonAttributes.ATTR_KEY_KEYWORDS, Keywords);
 			Utils.AddField (result, JsonAttributes.ATTR_KEY_CONTENT, ContentHtml);
 				
-			// Throws if Topics is null.
-			Utils.AddField (result, JsonAttributes.ATTR_KEY_TOPICS, Topics.ToString ());
+			// Throws if Topics is null. Written as HandleFields reads them: an array of URL names.
+			result.Add (new JsonObject { { JsonAttributes.ATTR_KEY, JsonAttributes.ATTR_KEY_TOPICS }, { JsonAttributes.ATTR_VALUE, new JsonArray (Topics.Select (t => (JsonValue)t.UrlName)) } });
 			return result;
 		}
 		
@@ -201,9 +200,8 @@ namespace VALNOVEL.Core.BL
 		
 		public bool IsOfTopic (Category topic)
 		{
-			// Matches when the topic's UrlName is contained in this one, not only equal, or when
-			// the Ids are equal; throws if Topics is null.
-			return Topics.Any(c => (c.UrlName.Contains(topic.UrlName) || c.Id == topic.Id));
+			// Matches when the UrlNames or the Ids are equal; throws if Topics is null.
+			return Topics.Any(c => (c.UrlName == topic.UrlName || c.Id == topic.Id));
 		}
 		
 		public static ArticleInfo Create (string jsonString)
@@ -272,10 +270,10 @@ namespace VALNOVEL.Core.BL
 		{
 			List<JsonValue> result = new List<JsonValue> ();
 			Utils.AddField (result, JsonAttributes.ATTR_KEY_WEBSITE_LINK, WebsiteLink);
-			Utils.AddField (result, JsonAttributes.ATTR_KEY_DISPLAY_DATE, DatePublished.ToString (Utils.DATE_TIME_FORMAT));
+			Utils.AddField (result, JsonAttributes.ATTR_KEY_DISPLAY_DATE, DatePublished.ToString (Utils.DATE_TIME_FORMAT_SHORT));
 			Utils.AddField (result, JsonAttributes.ATTR_KEY_KEYWORDS, Keywords);
 				
-			Utils.AddField (result, JsonAttributes.ATTR_KEY_TOPICS, Topics.ToString ());
+			result.Add (new JsonObject { { JsonAttributes.ATTR_KEY, JsonAttributes.ATTR_KEY_TOPICS }, { JsonAttributes.ATTR_VALUE, new JsonArray (Topics.Select (t => (JsonValue)t.UrlName)) } });
 			return result;
 		}		
 	}

@@ -57,6 +57,7 @@ namespace VALNOVEL.Core.NL
 				} else {
 					string modelErrors = (string)jValue[JsonAttributes.ATTR_MODEL_ERRORS];
 					string fieldErrors = (string)jValue[JsonAttributes.ATTR_FIELD_ERRORS];
+					Logger.Instance.Error (TAG, "Execute: " + modelErrors + " " + fieldErrors);
 				}
 			} catch (Exception e) {
 				Logger.Instance.Error (TAG, "Execute", e);
