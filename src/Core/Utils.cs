@@ -99,6 +99,11 @@ namespace VALNOVEL.Core
                     });
         }
 
+        public static void AddField(List<JsonValue> items, string key, JsonArray value)
+        {
+            items.Add(new JsonObject { { JsonAttributes.ATTR_KEY, key }, { JsonAttributes.ATTR_VALUE, value } });
+        }
+
         public static List<T> JsonArrayToList2<T> (JsonArray arr, Converter<JsonPrimitive, T> converter) {
             // A missing array gives null rather than an empty list.
             if (arr == null) {

@@ -171,7 +171,7 @@ namespace VALNOVEL.Core.BL
 			Utils.AddField (result, JsonAttributes.ATTR_KEY_CONTENT, ContentHtml);
 				
 			// Throws if Topics is null. Written as HandleFields reads them: an array of URL names.
-			result.Add (new JsonObject { { JsonAttributes.ATTR_KEY, JsonAttributes.ATTR_KEY_TOPICS }, { JsonAttributes.ATTR_VALUE, new JsonArray (Topics.Select (t => (JsonValue)t.UrlName)) } });
+			Utils.AddField (result, JsonAttributes.ATTR_KEY_TOPICS, new JsonArray (Topics.Select (t => (JsonValue)t.UrlName)));
 			return result;
 		}
 		
@@ -273,7 +273,7 @@ namespace VALNOVEL.Core.BL
 			Utils.AddField (result, JsonAttributes.ATTR_KEY_DISPLAY_DATE, DatePublished.ToString (Utils.DATE_TIME_FORMAT_SHORT));
 			Utils.AddField (result, JsonAttributes.ATTR_KEY_KEYWORDS, Keywords);
 				
-			result.Add (new JsonObject { { JsonAttributes.ATTR_KEY, JsonAttributes.ATTR_KEY_TOPICS }, { JsonAttributes.ATTR_VALUE, new JsonArray (Topics.Select (t => (JsonValue)t.UrlName)) } });
+			Utils.AddField (result, JsonAttributes.ATTR_KEY_TOPICS, new JsonArray (Topics.Select (t => (JsonValue)t.UrlName)));
 			return result;
 		}		
 	}
