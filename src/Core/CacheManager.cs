@@ -268,7 +268,7 @@ namespace VALNOVEL.Core
 					using (var str = resultFile.OpenRead())
 					{
 						var val = JsonValue.Load(str);
-						result.Add(Category.Parse2(val as JsonObject));
+						result.Add(Category.Parse(val as JsonObject));
 					}
 				}
 				return result;

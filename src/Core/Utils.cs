@@ -22,7 +22,7 @@ namespace VALNOVEL.Core
 
         /// <summary>
         /// Each element is cast with as, so a non-object element reaches the converter as null. A
-        /// null array throws here, unlike JsonArrayToList2.
+        /// null array throws here, unlike JsonPrimitiveArrayToList.
         /// </summary>
         public static List<T> JsonArrayToList<T> (JsonArray arr, Converter<JsonObject, T> converter) {
             List<T> list = new List<T> ();
@@ -37,12 +37,12 @@ namespace VALNOVEL.Core
         {
             // Backslash-escaped quotes are turned back into plain quotes so that attributes inside
             // JSON-escaped HTML still match.
-            string src2 = src.Replace("\\\"", "\"");
+            string unescaped = src.Replace("\\\"", "\"");
             List<Uri> list = new List<Uri>();
             // Group 1 holds the src value of each img tag, quoted or not; a value must be followed
             // by a space or quote, so an unquoted src directly before > is not matched.
             string pattern = "<img[^>]*?src\\s*=\\s*[\"']?([^'\" >]+?)[ '\"][^>]*?>";
-            MatchCollection matchCollection = Regex.Matches(src2, pattern, RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            MatchCollection matchCollection = Regex.Matches(unescaped, pattern, RegexOptions.IgnoreCase | RegexOptions.Singleline);
             foreach (Match match in matchCollection)
             {
                 string value = match.Groups[1].Value;
@@ -104,7 +104,7 @@ namespace VALNOVEL.Core
             items.Add(new JsonObject { { JsonAttributes.ATTR_KEY, key }, { JsonAttributes.ATTR_VALUE, value } });
         }
 
-        public static List<T> JsonArrayToList2<T> (JsonArray arr, Converter<JsonPrimitive, T> converter) {
+        public static List<T> JsonPrimitiveArrayToList<T> (JsonArray arr, Converter<JsonPrimitive, T> converter) {
             // A missing array gives null rather than an empty list.
             if (arr == null) {
                 return null;

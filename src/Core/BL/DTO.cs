@@ -140,7 +140,7 @@ namespace VALNOVEL.Core.BL
 				else if (key == JsonAttributes.ATTR_KEY_TOPICS) {
 					// Topics arrive as an array of plain URL-name strings, so each becomes a
 					// Category holding only UrlName.
-					Topics = Utils.JsonArrayToList2<Category> (value as JsonArray,
+					Topics = Utils.JsonPrimitiveArrayToList<Category> (value as JsonArray,
 		                                                 categ => Category.Parse (categ));
 				}
 			}
@@ -253,7 +253,7 @@ namespace VALNOVEL.Core.BL
 					Keywords = value;
 				} 
 				else if (key == JsonAttributes.ATTR_KEY_TOPICS) {
-					var l = Utils.JsonArrayToList2<Category> (value as JsonArray,
+					var l = Utils.JsonPrimitiveArrayToList<Category> (value as JsonArray,
 		                                                 categ => Category.Parse (categ));
 					// Unlike Article, a repeated topics field adds to the list instead of
 					// replacing it.
@@ -319,7 +319,7 @@ namespace VALNOVEL.Core.BL
 		/// <summary>
 		/// Reads a full category object; null input gives null.
 		/// </summary>
-		public static Category Parse2 (JsonObject value)
+		public static Category Parse (JsonObject value)
 		{
 			if (value == null)
 				return null;

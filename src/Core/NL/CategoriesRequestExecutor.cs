@@ -35,7 +35,7 @@ namespace VALNOVEL.Core.NL
 					JsonValue jo = jCategories[i];
 					categories.Add(new CategoryInfo(){
 						JsonContent = jo.ToString(),
-						Category = Category.Parse2(jo as JsonObject)});
+						Category = Category.Parse(jo as JsonObject)});
 				}
 				
 				listener.HandleResponse(categories);
