@@ -121,9 +121,7 @@ namespace VALNOVEL.Core
 		    string result = Utils.EMPTY_STRING;
 		    
 		    bool first = true;
-		    // The copy into a local keeps the lambda bound to this iteration's category.
-		    foreach (var categoryx in article.Topics) {
-		        var category = categoryx;
+		    foreach (var category in article.Topics) {
 		        // Topics not found in the cached topic list by UrlName are left out of the page;
 		        // throws if Topics is null.
 		        var topic = cm.GetCachedTopics().FirstOrDefault(x => category.UrlName.Equals(x.UrlName));
