@@ -441,7 +441,7 @@ namespace VALNOVEL.Core
 			var result = JsonValue.Parse(content);
 			var articleResult = result[JsonAttributes.ATTR_RESULT] as JsonObject;
 			var article = Article.Create(articleResult);
-			var wordList = CreateDictionaryForActicle(article);
+			var wordList = CreateDictionaryForArticle(article);
 			var filepath = GetArticlesDictionaryPath();
 			insureDir(filepath);
 			try
@@ -455,7 +455,7 @@ namespace VALNOVEL.Core
 			}
 		}
 
-		private List<string> CreateDictionaryForActicle(Article article)
+		private List<string> CreateDictionaryForArticle(Article article)
 		{
 			var replacePattern = @"(<.+?>)";
 			// Tags are stripped before entities are decoded. Decoding first would turn encoded

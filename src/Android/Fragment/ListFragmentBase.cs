@@ -42,11 +42,11 @@ namespace VALNOVEL.Android.Fragment
 
             // True only when replacing an existing adapter with a non-null one; the scroll
             // position is kept only in that case.
-            bool hadNoAdapter = ListAdapter != null && adapter != null;
+            bool hadAdapter = ListAdapter != null && adapter != null;
             int firstVisible = ListView.FirstVisiblePosition;
             // Restores the first visible row, e.g. first visible 4 gives selection 4; a list at the
             // top, or a first adapter, goes to row 0.
-            int selection = hadNoAdapter && firstVisible > 0 ? firstVisible : 0;
+            int selection = hadAdapter && firstVisible > 0 ? firstVisible : 0;
 
             ListAdapter = adapter;
             ListView.SetSelection(selection);
