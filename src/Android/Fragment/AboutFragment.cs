@@ -7,6 +7,7 @@ using Android.Widget;
 using Android.App;
 using VALNOVEL.Core;
 using VALNOVEL.Core.BL;
+using VALNOVEL.Core.NL;
 using Xamarin.ActionbarSherlockBinding.App;
 
 namespace VALNOVEL.Android.Fragment
@@ -42,7 +43,7 @@ namespace VALNOVEL.Android.Fragment
             WebView content = (WebView)View.FindViewById (Resource.Fragment_about.web_view);
             content.Settings.JavaScriptEnabled = true;
 
-            String strhtml = this.app.GetCacheManager().PrepareHtmlContent ("about", app.GetCacheManager().LoadAbout(), true);
+            String strhtml = this.app.GetCacheManager().PrepareHtmlContent (AboutRequestExecutor.ABOUT_RES_ID, app.GetCacheManager().LoadAbout(), true);
 
             content.LoadDataWithBaseURL (null, strhtml, "text/html", "utf-8", null);
         }
