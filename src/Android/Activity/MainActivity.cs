@@ -10,6 +10,7 @@ using Android.Widget;
 using VALNOVEL.Android.Fragment;
 using Android.Support.V4.App;
 using Android.Util;
+using com.VALNOVEL.Android;
 
 namespace VALNOVEL.Android.Activity {
 	/// <summary>
@@ -66,11 +67,9 @@ namespace VALNOVEL.Android.Activity {
 
 		private void InitSyncReceiver() {
 			IntentFilter filter = new IntentFilter();
-			filter.AddAction("com.valnovel.android.action.SyncFailed");
-			// This action string must match the one the synchronizer broadcasts exactly, spelling
-			// included, or SyncFinished never runs and the icon keeps spinning.
-			filter.AddAction("com.valnovel.android.action.SyncFinshed");
-			filter.AddAction("com.valnovel.android.action.SyncStarted");
+			filter.AddAction(OBTATIAApplication.ACTION_SYNC_FAILED);
+			filter.AddAction(OBTATIAApplication.ACTION_SYNC_FINISHED);
+			filter.AddAction(OBTATIAApplication.ACTION_SYNC_STARTED);
 			// The receiver is registered here and unregistered in OnDestroy, so it lives as long as
 			// the activity.
 			this.syncReceiver = new SyncBroadcastReceiver(this);

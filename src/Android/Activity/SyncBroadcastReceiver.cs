@@ -1,6 +1,7 @@
 using System;
 using Android.Content;
 using VALNOVEL.Android.Activity;
+using com.VALNOVEL.Android;
 
 namespace VALNOVEL.Android.Activity
 {
@@ -22,17 +23,15 @@ namespace VALNOVEL.Android.Activity
             {
                 switch (intent.Action)
                 {
-                    case "com.valnovel.android.action.SyncStarted":
+                    case OBTATIAApplication.ACTION_SYNC_STARTED:
                         mActivity.SyncStarted();
                         break;
 
-                    // The action string must match the sender character for character, spelling
-                    // included.
-                    case "com.valnovel.android.action.SyncFinshed":
+                    case OBTATIAApplication.ACTION_SYNC_FINISHED:
                         mActivity.SyncFinished();
                         break;
 
-                    case "com.valnovel.android.action.SyncFailed":
+                    case OBTATIAApplication.ACTION_SYNC_FAILED:
                         mActivity.SyncFailed();
                         break;
                 }
