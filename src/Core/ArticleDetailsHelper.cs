@@ -65,9 +65,7 @@ namespace VALNOVEL.Core
 			footerHtml += AddDateAuthors (article.DatePublished);
 			footerHtml += AddTopics ();
 			
-			string returnHtml = contentHtml + string.Format (ARTICLE_CONTENT_FORMAT_CONTENT, content) + footerHtml;
-			
-			return returnHtml;
+			return contentHtml + string.Format (ARTICLE_CONTENT_FORMAT_CONTENT, content) + footerHtml;
 		}
 		
 		private string AddDateAuthors (System.DateTime date)

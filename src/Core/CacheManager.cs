@@ -425,8 +425,7 @@ namespace VALNOVEL.Core
 		{
 			try
 			{
-				var wordList = File.ReadAllLines(GetArticlesDictionaryPath() + id);
-				return wordList;
+				return File.ReadAllLines(GetArticlesDictionaryPath() + id);
 			}
 			catch (Exception ex)
 			{

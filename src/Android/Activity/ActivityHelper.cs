@@ -12,9 +12,7 @@ namespace VALNOVEL.Android.Activity
         /// </summary>
         public static int dipToPixels(Context context, float dips) {
             float scale = context.Resources.DisplayMetrics.Density;
-            int pixels = (int) (dips * scale + 0.5f);
-
-            return pixels;
+            return (int) (dips * scale + 0.5f);
         }
 
         public static void ShowKeyboard(TextView searchText)

@@ -125,9 +125,7 @@ namespace VALNOVEL.Android.Fragment
 
             Log.Info("ArticlesList", "count:" + sortedDesc.Count);
 
-            var adapter = new ArticlesListAdapter (this.Activity, sortedDesc);
-
-            ListAdapter = adapter;
+            ListAdapter = new ArticlesListAdapter (this.Activity, sortedDesc);
         }
 
         public String SearchPhraseText() {

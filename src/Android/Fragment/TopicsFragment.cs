@@ -23,8 +23,7 @@ namespace VALNOVEL.Android.Fragment {
 			// cache as of the last sync.
 			List<Category> cachedTopics = this.app.GetCacheManager().GetCachedTopics();
 			Log.Info("Topics", "count:" + cachedTopics.Count);
-			VALNOVEL.Android.Adapter.TopicsListAdapter adapter = new VALNOVEL.Android.Adapter.TopicsListAdapter(this.Activity, cachedTopics, this.app.GetCacheManager());
-			this.ListAdapter = adapter;
+			this.ListAdapter = new VALNOVEL.Android.Adapter.TopicsListAdapter(this.Activity, cachedTopics, this.app.GetCacheManager());
 		}
 
 

@@ -34,9 +34,8 @@ namespace VALNOVEL.Core.BL
 		
 		public static Article Create (string jsonString)
 		{
-		    JsonValue obj = JsonValue.Parse(jsonString); 
 			// The cast throws if the JSON text is not an object.
-			return Create ((JsonObject) obj);
+			return Create ((JsonObject) JsonValue.Parse (jsonString));
 		}
 		
 		public static Article Create (JsonObject obj)
@@ -68,17 +67,16 @@ namespace VALNOVEL.Core.BL
 		
 		public JsonObject ToJsonObject ()
 		{
-			var result = new JsonObject (new KeyValuePair<string, JsonValue> (JsonAttributes.ATTR_ID,
-			                                                                  new JsonPrimitive (Id)),
-			                             new KeyValuePair<string, JsonValue> (JsonAttributes.ATTR_TITLE,
-			                                                                  new JsonPrimitive (Title)),
-			                             new KeyValuePair<string, JsonValue> (JsonAttributes.ATTR_URL_NAME,
-			                                                                  new JsonPrimitive (UrlName)),
-			                             new KeyValuePair<string, JsonValue> (JsonAttributes.ATTR_IS_PUBLISHED,
-			                                                                  new JsonPrimitive (IsPublished)),
-			                             new KeyValuePair<string, JsonValue> (JsonAttributes.ATTR_FIELDS,
-			                                                                 new JsonArray (FieldsToJson ())));
-			return result;
+			return new JsonObject (new KeyValuePair<string, JsonValue> (JsonAttributes.ATTR_ID,
+			                                                            new JsonPrimitive (Id)),
+			                       new KeyValuePair<string, JsonValue> (JsonAttributes.ATTR_TITLE,
+			                                                            new JsonPrimitive (Title)),
+			                       new KeyValuePair<string, JsonValue> (JsonAttributes.ATTR_URL_NAME,
+			                                                            new JsonPrimitive (UrlName)),
+			                       new KeyValuePair<string, JsonValue> (JsonAttributes.ATTR_IS_PUBLISHED,
+			                                                            new JsonPrimitive (IsPublished)),
+			                       new KeyValuePair<string, JsonValue> (JsonAttributes.ATTR_FIELDS,
+			                                                           new JsonArray (FieldsToJson ())));
 		}
 		
 		/// <summary>
@@ -206,8 +204,7 @@ namespace VALNOVEL.Core.BL
 		
 		public static ArticleInfo Create (string jsonString)
 		{
-		    JsonValue obj = JsonValue.Parse(jsonString);
-			return Create ((JsonObject) obj);
+			return Create ((JsonObject) JsonValue.Parse (jsonString));
 		}
 		
 		public static ArticleInfo Create (JsonObject obj)
@@ -225,17 +222,16 @@ namespace VALNOVEL.Core.BL
 		
 		public JsonObject ToJsonObject ()
 		{
-			var result = new JsonObject (new KeyValuePair<string, JsonValue> (JsonAttributes.ATTR_ID,
-			                                                                  new JsonPrimitive (Id)),
-			                             new KeyValuePair<string, JsonValue> (JsonAttributes.ATTR_TITLE,
-			                                                                  new JsonPrimitive (Title)),
-			                             new KeyValuePair<string, JsonValue> (JsonAttributes.ATTR_URL_NAME,
-			                                                                  new JsonPrimitive (UrlName)),
-			                             new KeyValuePair<string, JsonValue> (JsonAttributes.ATTR_IS_PUBLISHED,
-			                                                                  new JsonPrimitive (IsPublished)),
-			                             new KeyValuePair<string, JsonValue> (JsonAttributes.ATTR_FIELDS,
-			                                                                 new JsonArray (FieldsToJson ())));
-			return result;
+			return new JsonObject (new KeyValuePair<string, JsonValue> (JsonAttributes.ATTR_ID,
+			                                                            new JsonPrimitive (Id)),
+			                       new KeyValuePair<string, JsonValue> (JsonAttributes.ATTR_TITLE,
+			                                                            new JsonPrimitive (Title)),
+			                       new KeyValuePair<string, JsonValue> (JsonAttributes.ATTR_URL_NAME,
+			                                                            new JsonPrimitive (UrlName)),
+			                       new KeyValuePair<string, JsonValue> (JsonAttributes.ATTR_IS_PUBLISHED,
+			                                                            new JsonPrimitive (IsPublished)),
+			                       new KeyValuePair<string, JsonValue> (JsonAttributes.ATTR_FIELDS,
+			                                                           new JsonArray (FieldsToJson ())));
 		}
 		
 		private void HandleFields (JsonArray fields)
@@ -298,9 +294,8 @@ namespace VALNOVEL.Core.BL
 		
 		public JsonObject ToJsonObject ()
 		{
-			var result = new JsonObject (new KeyValuePair<string, JsonValue> ("Name", new JsonPrimitive (Name)),
-		                                     new KeyValuePair<string, JsonValue> ("Affiliation", new JsonPrimitive (Affiliation)));
-			return result;
+			return new JsonObject (new KeyValuePair<string, JsonValue> ("Name", new JsonPrimitive (Name)),
+		                               new KeyValuePair<string, JsonValue> ("Affiliation", new JsonPrimitive (Affiliation)));
 		}		
 	}
 	
