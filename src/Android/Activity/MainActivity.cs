@@ -122,7 +122,7 @@ namespace VALNOVEL.Android.Activity {
 			// Clearing the icon and setting it again after 100 ms is tied to the same workaround
 			// comment below; refreshItem must already exist, so this assumes the menu was created
 			// first.
-			this.refreshItem.SetIcon((global::Android.Graphics.Drawables.Drawable)null);
+			this.refreshItem.SetIcon(null);
 			// Temporary fix to prevent stacktrace (android bug) - Wait for the client to add the item icon again
 			this.Window.DecorView.PostDelayed(delegate {
 				this.refreshItem.SetIcon(this.refreshDrawable);
